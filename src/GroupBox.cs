@@ -96,8 +96,7 @@ namespace GPSTracka
             var left = 0;
             int right, middle, bottom;
 
-            var clientRectangle = this.ClientRectangle;
-            right = clientRectangle.Width;
+            right = this.ClientRectangle.Width;
             // The top edge runs through the caption's vertical centre so the caption sits over the
             // line; with the designer's Y of 0 and height 15 this is 7.
             middle = this.Label1.Location.Y + (this.Label1.Size.Height / 2);
